@@ -281,6 +281,75 @@ namespace dalnoVio
 
         public void updateInfoPanelContent()
         {
+            InfoPanel.IInfoPanel panel = this.TaskPanes == null ? null : this.TaskPanes.TaskPaneInstance as InfoPanel.IInfoPanel;
+            if (panel != null && ((Form)panel).Visible)
+                panel.updateContent(this.getCurrentDocumentURL());
+        }
+
+        /// <summary>
+        /// The info panes of the host, or null in Outlook.
+        /// </summary>
+        private ADXTaskPanesCollectionItem TaskPanes
+        {
+            get
+            {
+                switch (HostType)
+                {
+                    case ADXOfficeHostApp.ohaWord:
+                        return this.adxWordTaskPanesCollectionItem1;
+                    case ADXOfficeHostApp.ohaExcel:
+                        return this.adxExcelTaskPanesCollectionItem1;
+                    case ADXOfficeHostApp.ohaPowerPoint:
+                        return this.adxPowerPointTaskPanesCollectionItem1;
+                    default:
+                        return null;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Shows the info pane of the active window, made on first use; async posts the work to the
+        /// UI thread.
+        /// </summary>
+        public void showTaskPane(bool async)
+        {
+            if (async)
+            {
+                this.SendMessage(asyncCommandMsg, new IntPtr(2), IntPtr.Zero);
+            }
+            else if (this.TaskPanes != null)
+            {
+                Form pane = this.TaskPanes.TaskPaneInstance;
+                if (pane == null)
+                {
+                    InfoPanelWord.AllowInstanceCreate = InfoPanelExcel.AllowInstanceCreate = InfoPanelPowerPoint.AllowInstanceCreate = true;
+                    pane = this.TaskPanes.CreateTaskPaneInstance();
+                    InfoPanelWord.AllowInstanceCreate = InfoPanelExcel.AllowInstanceCreate = InfoPanelPowerPoint.AllowInstanceCreate = false;
+                }
+                if (pane != null)
+                {
+                    pane.Show();
+                    this.updateInfoPanelContent();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Hides the info pane of the frame handle, the active window's for IntPtr.Zero; async posts
+        /// the work to the UI thread.
+        /// </summary>
+        public void hideTaskPane(IntPtr handle, bool async)
+        {
+            if (async)
+            {
+                this.SendMessage(asyncCommandMsg, new IntPtr(3), handle);
+            }
+            else if (this.TaskPanes != null)
+            {
+                Form pane = handle == IntPtr.Zero ? this.TaskPanes.TaskPaneInstance : this.TaskPanes.GetTaskPaneInstance(handle);
+                if (pane != null)
+                    pane.Hide();
+            }
         }
 
         private void openFromIntranet()

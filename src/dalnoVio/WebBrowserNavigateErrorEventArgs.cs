@@ -1,0 +1,8 @@
+using System;
+
+namespace dalnoVio
+{
+    public class WebBrowserNavigateErrorEventArgs : EventArgs
+    {
+    }
+}
