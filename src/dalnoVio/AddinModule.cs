@@ -197,11 +197,11 @@ namespace dalnoVio
                 // caller sees null and no cookie is installed.
                 HttpWebRequest request = sh.getWebRequest(sh.getConfig_Host() + Consts.quatetraOI_InfoPath);
                 request.Timeout = 2000;
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                // Only the Set-Cookie header is read; if the server sets several cookies they
-                // arrive joined in one header value and everything up to the first ';' is what
-                // preAuthenticate keeps.
-                authCookie = response.Headers["Set-Cookie"];
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                    // Only the Set-Cookie header is read; if the server sets several cookies they
+                    // arrive joined in one header value and everything up to the first ';' is what
+                    // preAuthenticate keeps.
+                    authCookie = response.Headers["Set-Cookie"];
             }
             catch (Exception) { }
 

@@ -43,8 +43,8 @@ API void *SetWindowsHookExW(int idHook, HOOKPROC proc, void *hmod, DWORD threadI
 API int UnhookWindowsHookEx(void *hhk) {
   int ok = 0;
   LOCK;
-  for (Hook **p = &hooks; *p && !ok; p = &(*p)->next)
-    if (*p == hhk) { (*p)->dead = ok = 1; *p = (*p)->next; }
+  for (Hook **p = &hooks; *p; p = &(*p)->next)
+    if (*p == hhk) { (*p)->dead = ok = 1; *p = (*p)->next; break; }
   UNLOCK;
   return ok;
 }

@@ -117,15 +117,17 @@ namespace dalnoVio.Tests
         }
 
         /// <summary>
-        /// Lets the posted messages run, until the condition holds (at most about 5 s).
+        /// Lets the posted messages run, until the condition holds or the time is up.
         /// </summary>
-        protected static void Pump(Func<bool> until = null)
+        protected static void Pump(Func<bool> until = null, int seconds = 5)
         {
-            for (int i = 0; i < (until == null ? 10 : 250) && (i < 10 || until == null || !until()); i++)
+            DateTime end = DateTime.Now.AddSeconds(until == null ? 0.3 : seconds);
+            do
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
+            while (DateTime.Now < end && (until == null || !until()));
         }
 
         /// <summary>
@@ -157,6 +159,33 @@ namespace dalnoVio.Tests
                 messages.Add((string)text.GetValue(form));
                 form.Close();
             }, "MessageBoxForm");
+        }
+
+        /// <summary>
+        /// Answers the next file picker: each entry (a folder as "[name]", null for none) is
+        /// selected and OK pressed; a picker still open then is cancelled.
+        /// </summary>
+        protected static void Choose(params string[] entries)
+        {
+            Answer<FileFinder>(finder =>
+            {
+                ListBox list = Field<ListBox>(finder, "lstEntries");
+                foreach (string entry in entries)
+                {
+                    list.SelectedItem = list.Items.Cast<object>().FirstOrDefault(i => i.ToString() == entry);
+                    Field<Button>(finder, "btnOK").PerformClick();
+                }
+                if (finder.DialogResult == DialogResult.None)
+                    finder.Close();
+            });
+        }
+
+        /// <summary>
+        /// The visible info panes, each as its shown texts.
+        /// </summary>
+        protected static string[] Panes
+        {
+            get { return Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name.StartsWith("InfoPanel")).Select(f => string.Join("|", f.Controls[0].Controls.Cast<Control>().Select(c => c.Text))).ToArray(); }
         }
 
         protected static T Field<T>(object owner, string name)
