@@ -64,7 +64,7 @@ namespace dalnoVio.Tests
         public void WordOpensAnIntranetDocumentFromTheRibbon()
         {
             Start("word");
-            Choose("[Projekte]", "..", "Bericht.docx");
+            Choose("[Projekte]", "[..]", "Bericht.docx");
 
             ((ADXRibbonButton)Control("Von Intranet öffnen")).Click();
 
@@ -88,7 +88,7 @@ namespace dalnoVio.Tests
         public void PowerPointOpensAnIntranetPresentationFromTheBackstage()
         {
             Start("powerpoint");
-            Choose("[Projekte]", "..", "Vortrag.pptx");
+            Choose("[Projekte]", "[..]", "Vortrag.pptx");
 
             module.GetContainer().Components.OfType<ADXBackstageRegularButton>().Single(b => b.Caption == "Öffnen").Click();
 

@@ -73,7 +73,9 @@ namespace dalnoVio.Tests
         protected HostTest(Intranet intranet)
         {
             this.intranet = intranet;
-            Registry.CurrentUser.DeleteSubKeyTree(@"Software\QUATETRA", false);
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(SettingsKey))
+                foreach (string name in key.GetValueNames())
+                    key.DeleteValue(name);
         }
 
         protected static string AddinPath
@@ -110,6 +112,7 @@ namespace dalnoVio.Tests
 
         public virtual void Dispose()
         {
+            Pump();
             if (module != null)
                 module.Disconnect();
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())

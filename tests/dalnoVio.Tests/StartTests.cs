@@ -76,10 +76,12 @@ namespace dalnoVio.Tests
             OfficeHost.Host.Register(AddinPath, true);
             string url = intranet.Address + "/webdav/Projekte/Notizen.docx";
             int start = intranet.AccessLog.Length;
+            // Mono writes its registry to disk about 3 s after a change; the host reads it there.
+            System.Threading.Thread.Sleep(3500);
 
             using (Process host = Process.Start(new ProcessStartInfo("mono", typeof(OfficeHost.Host).Assembly.Location + " word " + url) { UseShellExecute = false }))
             {
-                Pump(() => intranet.AccessLog.Any(l => l.Contains("GET /webdav/Projekte/Notizen.docx")), 30);
+                Pump(() => intranet.AccessLog.Skip(start).Any(l => l.Contains("GET /webdav/Projekte/Notizen.docx")), 30);
                 host.Kill();
             }
 
