@@ -151,8 +151,8 @@ namespace OfficeHost
             ribbon.Controls.Add(new Label { Text = tab.Caption, AutoSize = true, Font = new Font(Font, FontStyle.Bold) });
             foreach (ADXRibbonControl group in tab.Controls.Where(g => (g.Ribbons & module.HostRibbons) != 0))
             {
-                GroupBox box = new GroupBox { Text = group.Caption, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
-                FlowLayoutPanel row = new FlowLayoutPanel { AutoSize = true, Dock = DockStyle.Fill, WrapContents = false };
+                GroupBox box = new GroupBox { Text = group.Caption, Height = 80 };
+                FlowLayoutPanel row = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false };
                 foreach (ADXRibbonControl control in group.Controls.Where(c => (c.Ribbons & module.HostRibbons) != 0))
                 {
                     Button button = new Button { Text = control.Caption, AutoSize = true };
@@ -160,6 +160,7 @@ namespace OfficeHost
                     buttons[button] = control;
                     row.Controls.Add(button);
                 }
+                box.Width = row.PreferredSize.Width + 12;
                 box.Controls.Add(row);
                 ribbon.Controls.Add(box);
             }
