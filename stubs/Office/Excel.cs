@@ -98,8 +98,6 @@ namespace Microsoft.Office.Interop.Excel
         {
         }
 
-        public string Name => "Tabelle1";
-
         public Shapes Shapes { get; } = new Shapes();
     }
 

@@ -98,8 +98,6 @@ namespace Microsoft.Office.Interop.Outlook
 
         public string Subject { get; set; } = "";
 
-        public string Body { get; set; } = "";
-
         public Attachments Attachments { get; } = new Attachments();
 
         public void Display() => application.Inspectors.Add(new Inspector(application, this));
@@ -144,10 +142,6 @@ namespace Microsoft.Office.Interop.Outlook
         }
 
         public string FileName { get; }
-
-        public string DisplayName => FileName;
-
-        public int Size => data.Length;
 
         public void SaveAsFile(string Path) => File.WriteAllBytes(Path, data);
     }

@@ -109,19 +109,19 @@ namespace Microsoft.Office.Interop.PowerPoint
 
     public class DocumentWindow
     {
+        readonly Presentation presentation;
+
         internal DocumentWindow(Presentation presentation)
         {
-            Presentation = presentation;
+            this.presentation = presentation;
             View = new View(presentation);
         }
 
-        public int HWND => Presentation.HostWindow.Frame;
+        public int HWND => presentation.HostWindow.Frame;
 
         public View View { get; }
 
-        public Presentation Presentation { get; }
-
-        public void Activate() => Presentation.MakeActive();
+        public void Activate() => presentation.MakeActive();
     }
 
     public class View
@@ -143,8 +143,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
 
         public Shapes Shapes { get; } = new Shapes();
-
-        public int SlideIndex => 1;
     }
 
     public class Shapes : HostPictures
