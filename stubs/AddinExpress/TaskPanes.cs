@@ -32,6 +32,13 @@ namespace AddinExpress.MSO
         /// <summary>Raises ADXBeforeTaskPaneInstanceCreate; true when the pane may be made.</summary>
         internal abstract bool AllowCreate();
 
+        protected bool Allow<T>(Action<T> raise) where T : CancelEventArgs, new()
+        {
+            T e = new T();
+            ADXAddinModule.Run(() => raise(e));
+            return !e.Cancel;
+        }
+
         /// <summary>The frame of the host's active document window, or zero.</summary>
         internal IntPtr ActiveFrame()
         {
@@ -123,9 +130,7 @@ namespace AddinExpress.WD
 
         internal override bool AllowCreate()
         {
-            ADXBeforeTaskPaneInstanceCreateEventArgs e = new ADXBeforeTaskPaneInstanceCreateEventArgs();
-            ADXAddinModule.Run(() => ADXBeforeTaskPaneInstanceCreate?.Invoke(this, e));
-            return !e.Cancel;
+            return Allow<ADXBeforeTaskPaneInstanceCreateEventArgs>(e => ADXBeforeTaskPaneInstanceCreate?.Invoke(this, e));
         }
     }
 
@@ -159,9 +164,7 @@ namespace AddinExpress.XL
 
         internal override bool AllowCreate()
         {
-            ADXBeforeTaskPaneInstanceCreateEventArgs e = new ADXBeforeTaskPaneInstanceCreateEventArgs();
-            ADXAddinModule.Run(() => ADXBeforeTaskPaneInstanceCreate?.Invoke(this, e));
-            return !e.Cancel;
+            return Allow<ADXBeforeTaskPaneInstanceCreateEventArgs>(e => ADXBeforeTaskPaneInstanceCreate?.Invoke(this, e));
         }
     }
 
@@ -195,9 +198,7 @@ namespace AddinExpress.PP
 
         internal override bool AllowCreate()
         {
-            ADXBeforeTaskPaneInstanceCreateEventArgs e = new ADXBeforeTaskPaneInstanceCreateEventArgs();
-            ADXAddinModule.Run(() => ADXBeforeTaskPaneInstanceCreate?.Invoke(this, e));
-            return !e.Cancel;
+            return Allow<ADXBeforeTaskPaneInstanceCreateEventArgs>(e => ADXBeforeTaskPaneInstanceCreate?.Invoke(this, e));
         }
     }
 
