@@ -5,4 +5,4 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build tests/dalnoVio.Tests -nologo -v q --disable-build-servers
 runner=$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48" -name xunit.console.exe)
-HOME=$(mktemp -d) xvfb-run -a mono "$runner" bin/dalnoVio.Tests.dll -parallel none -noshadow "$@"
+HOME=$(mktemp -d) timeout 1200 xvfb-run -a mono "$runner" bin/dalnoVio.Tests.dll -parallel none -noshadow "$@"
