@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -148,6 +149,25 @@ namespace Microsoft.Office.Core
         }
 
         public IEnumerator<string> GetEnumerator() => names.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    // The open documents, workbooks or presentations of an application.
+    public abstract class HostDocuments<T> : IEnumerable<T> where T : HostDocument
+    {
+        internal readonly FileSet Set;
+
+        internal HostDocuments(FileSet set)
+        {
+            Set = set;
+        }
+
+        public int Count => Set.Items.Count;
+
+        public T Add() => (T)Set.Add();
+
+        public IEnumerator<T> GetEnumerator() => Set.Items.Cast<T>().GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

@@ -1,7 +1,5 @@
 // Stand-in for Microsoft.Office.Interop.Excel: workbooks held in memory, each in an Excel window ("XLMAIN" frame, "EXCEL7" child).
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Office.Core;
 
@@ -39,18 +37,11 @@ namespace Microsoft.Office.Interop.Excel
     {
     }
 
-    public class Workbooks : IEnumerable<Workbook>
+    public class Workbooks : HostDocuments<Workbook>
     {
-        internal readonly FileSet Set;
-
-        internal Workbooks(FileSet set)
+        internal Workbooks(FileSet set) : base(set)
         {
-            Set = set;
         }
-
-        public int Count => Set.Items.Count;
-
-        public Workbook Add() => (Workbook)Set.Add();
 
         // Excel hands back a workbook that is already open, and only activates it.
         public Workbook Open(string Filename)
@@ -63,10 +54,6 @@ namespace Microsoft.Office.Interop.Excel
             book.Activate();
             return book;
         }
-
-        public IEnumerator<Workbook> GetEnumerator() => Set.Items.Cast<Workbook>().GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class _Workbook : HostDocument

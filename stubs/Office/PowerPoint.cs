@@ -2,7 +2,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using System.Runtime.InteropServices;
 using Microsoft.Office.Core;
 
@@ -40,24 +39,13 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
     }
 
-    public class Presentations : IEnumerable<Presentation>
+    public class Presentations : HostDocuments<Presentation>
     {
-        internal readonly FileSet Set;
-
-        internal Presentations(FileSet set)
+        internal Presentations(FileSet set) : base(set)
         {
-            Set = set;
         }
 
-        public int Count => Set.Items.Count;
-
-        public Presentation Add() => (Presentation)Set.Add();
-
         public Presentation Open(string FileName) => (Presentation)Set.Open(FileName);
-
-        public IEnumerator<Presentation> GetEnumerator() => Set.Items.Cast<Presentation>().GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class Presentation : HostDocument

@@ -1,8 +1,5 @@
 // Stand-in for Microsoft.Office.Interop.Word: documents held in memory, each in a Word window ("OpusApp" frame, "_WwG" child).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Linq;
 using System.Runtime.InteropServices;
 using Microsoft.Office.Core;
 
@@ -35,24 +32,13 @@ namespace Microsoft.Office.Interop.Word
     {
     }
 
-    public class Documents : IEnumerable<Document>
+    public class Documents : HostDocuments<Document>
     {
-        internal readonly FileSet Set;
-
-        internal Documents(FileSet set)
+        internal Documents(FileSet set) : base(set)
         {
-            Set = set;
         }
 
-        public int Count => Set.Items.Count;
-
-        public Document Add() => (Document)Set.Add();
-
         public Document Open(string FileName) => (Document)Set.Open(FileName);
-
-        public IEnumerator<Document> GetEnumerator() => Set.Items.Cast<Document>().GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class Document : HostDocument
