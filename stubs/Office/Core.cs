@@ -188,9 +188,14 @@ namespace Microsoft.Office.Core
         // The path or URL once opened or saved; Office gives an unsaved document's name.
         public string FullName { get; internal set; }
 
+        // As Office's SaveAs, a file name without extension gets the host's default one.
         internal void Save(object fileName)
         {
             string path = Convert.ToString(fileName);
+            if (Path.GetExtension(Web.FileName(path)) == "")
+            {
+                path += Set.Extension;
+            }
             Web.Store(path, Content);
             FullName = path;
             Name = Web.FileName(path);
@@ -218,13 +223,15 @@ namespace Microsoft.Office.Core
         internal HostDocument Active;
         internal Action<HostDocument> Opened;
         internal Action Changed;
+        internal readonly string Extension;
         readonly string prefix, frameClass, childClass;
         readonly Func<HostDocument> create;
         int added;
 
-        internal FileSet(string prefix, string frameClass, string childClass, Func<HostDocument> create)
+        internal FileSet(string prefix, string extension, string frameClass, string childClass, Func<HostDocument> create)
         {
             this.prefix = prefix;
+            Extension = extension;
             this.frameClass = frameClass;
             this.childClass = childClass;
             this.create = create;

@@ -16,7 +16,7 @@ namespace Microsoft.Office.Interop.Excel
     {
         internal _Application()
         {
-            Workbooks = new Workbooks(new FileSet("Mappe", "XLMAIN", "EXCEL7", () => new Workbook())
+            Workbooks = new Workbooks(new FileSet("Mappe", ".xlsx", "XLMAIN", "EXCEL7", () => new Workbook())
             {
                 Opened = book => WorkbookOpen?.Invoke((Workbook)book)
             });

@@ -16,7 +16,7 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         internal _Application()
         {
-            Presentations = new Presentations(new FileSet("Präsentation", "PPTFrameClass", "mdiClass", () => new Presentation())
+            Presentations = new Presentations(new FileSet("Präsentation", ".pptx", "PPTFrameClass", "mdiClass", () => new Presentation())
             {
                 Opened = presentation => AfterPresentationOpen?.Invoke((Presentation)presentation)
             });

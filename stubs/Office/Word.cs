@@ -9,7 +9,7 @@ namespace Microsoft.Office.Interop.Word
     {
         internal _Application()
         {
-            Documents = new Documents(new FileSet("Dokument", "OpusApp", "_WwG", () => new Document())
+            Documents = new Documents(new FileSet("Dokument", ".docx", "OpusApp", "_WwG", () => new Document())
             {
                 Opened = document => DocumentOpen?.Invoke((Document)document),
                 Changed = () => DocumentChange?.Invoke()

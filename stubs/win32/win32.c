@@ -5,6 +5,7 @@
 #include <pthread.h>
 #include <unistd.h>
 #include <sys/syscall.h>
+#include <dlfcn.h>
 
 typedef uint16_t WCHAR;
 typedef uint32_t DWORD;
@@ -111,7 +112,24 @@ API void *GetAncestor(void *hwnd, DWORD flags) {
   UNLOCK;
   return r;
 }
-API DWORD GetDpiForWindow(void *hwnd) { return 96; }
+/* the X display's DPI: pixels against millimetres of the default screen; 96 without a display */
+static DWORD dpi;
+API DWORD GetDpiForWindow(void *hwnd) {
+  void *x11, *d;
+  if (dpi) return dpi;
+  dpi = 96;
+  if (!(x11 = dlopen("libX11.so.6", RTLD_LAZY))) return dpi;
+  void *(*open)(const char *) = dlsym(x11, "XOpenDisplay");
+  int (*screen)(void *) = dlsym(x11, "XDefaultScreen"), (*close)(void *) = dlsym(x11, "XCloseDisplay");
+  int (*width)(void *, int) = dlsym(x11, "XDisplayWidth"), (*mm)(void *, int) = dlsym(x11, "XDisplayWidthMM");
+  if (open && screen && close && width && mm && (d = open(NULL))) {
+    int s = screen(d);
+    if (mm(d, s) > 0) dpi = (DWORD)(width(d, s) * 25.4 / mm(d, s) + 0.5);
+    close(d);
+  }
+  dlclose(x11);
+  return dpi;
+}
 
 /* wininet: cookie jar; key = scheme://host[:port], nv = "name=value" */
 typedef struct Cookie { struct Cookie *next; WCHAR *key, *nv; } Cookie;

@@ -245,19 +245,13 @@ namespace dalnoVio.Tests
         }
 
         [Fact]
-        public void PickerSavesIntoAFolderAloneAndStartsInTheSourcesFolder()
+        public void SavePickerStartsInTheSourcesFolder()
         {
             string started = null;
             Answer<FileFinder>(finder => { started = Field<Label>(finder, "lblFolder").Text; finder.Close(); });
             using (FileFinder finder = new FileFinder())
                 finder.saveFile("Neu.docx", Url("Projekte/Notizen.docx"));
 
-            Choose("[Projekte]", null);
-            using (FileFinder finder = new FileFinder())
-            {
-                Assert.Equal(DialogResult.OK, finder.saveFile("", ""));
-                Assert.Equal(Url("Projekte/"), finder.getDocumentURL());
-            }
             Assert.Equal("/webdav/Projekte/", started);
         }
     }

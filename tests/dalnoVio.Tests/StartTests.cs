@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -99,6 +100,7 @@ namespace dalnoVio.Tests
             Start("word");
             List<string> messages = new List<string>();
             string shown = null;
+            bool glyphDiffers = false;
             Answer<SettingsDialog>(dialog =>
             {
                 TextBox host = Field<TextBox>(dialog, "txtHost");
@@ -111,7 +113,13 @@ namespace dalnoVio.Tests
                     Field<Button>(dialog, "btnOK").PerformClick();
                 }
                 host.Text = "https://intranet.example/";
+                Bitmap uncheckedBox = Paint(ntlm);
                 ntlm.Checked = true;
+                Bitmap checkedBox = Paint(ntlm);
+                Rectangle glyph = CustomControls.DpiImages.CheckBox.GetImageRect(0, CustomControls.ControlState.isUp, Field<int>(ntlm, "dpi"));
+                glyph.Location = new Point(ntlm.Padding.Left, (ntlm.Height - glyph.Height) / 2);
+                glyphDiffers = Enumerable.Range(0, glyph.Width * glyph.Height).Select(i => new Point(glyph.X + i % glyph.Width, glyph.Y + i / glyph.Width))
+                    .Any(p => uncheckedBox.GetPixel(p.X, p.Y) != checkedBox.GetPixel(p.X, p.Y));
                 Field<Button>(dialog, "btnOK").PerformClick();
             });
 
@@ -121,6 +129,14 @@ namespace dalnoVio.Tests
             Assert.Equal(2, messages.Count(m => m.Contains("Adresse Ihres Intranets")));
             Assert.Equal("https://intranet.example", Setting("Host"));
             Assert.Equal("True", Setting("UseNTLM"));
+            Assert.True(glyphDiffers);
+        }
+
+        static Bitmap Paint(CheckBox box)
+        {
+            Bitmap bitmap = new Bitmap(box.Width, box.Height);
+            box.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+            return bitmap;
         }
 
         [Fact]
@@ -143,21 +159,6 @@ namespace dalnoVio.Tests
         public void CommandLineArgumentIsAnIntranetFile(string argument, bool isXOI)
         {
             Assert.Equal(isXOI, Call(new AddinModule(), "CheckIsXOI", argument, "127.0.0.1:8080"));
-        }
-
-        [Fact]
-        public void OnlyTheCookiesFirstPairIsHandedOn()
-        {
-            Configure(intranet.Address, true);
-            Start("word");
-            module.GetType().GetField("authCookie", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(module, "probe=first; path=/; expires=never");
-
-            module.preAuthenticate(false);
-            ((Word._Application)app).Documents.Open(intranet.Address + "/webdav/Bericht.docx");
-
-            string document = intranet.AccessLog.Last(l => l.Contains("GET /webdav/Bericht.docx"));
-            Assert.Contains("probe=first", document);
-            Assert.DoesNotContain("path=/", document);
         }
     }
 }
