@@ -14,6 +14,10 @@ namespace dalnoVio
 
         public static readonly SharedHelper Instance = new SharedHelper();
 
+        // Mono's registry loses a key's values when two threads read it at the same time, and the
+        // cookie request reads the host on a worker thread; so reads take turns.
+        private readonly object configLock = new object();
+
         private SharedHelper()
         {
         }
@@ -23,8 +27,9 @@ namespace dalnoVio
         /// </summary>
         public string getConfigValue(string name)
         {
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(ConfigKey))
-                return key == null ? null : key.GetValue(name) as string;
+            lock (configLock)
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(ConfigKey))
+                    return key == null ? null : key.GetValue(name) as string;
         }
 
         public void setConfigValue(string name, string value)

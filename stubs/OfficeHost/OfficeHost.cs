@@ -77,7 +77,9 @@ namespace OfficeHost
                         if (!(addin.GetValue("LoadBehavior") is int) || (int)addin.GetValue("LoadBehavior") != 3)
                             continue;
                     }
-                    string clsid = (string)Registry.CurrentUser.OpenSubKey(@"Software\Classes\" + progId + @"\CLSID").GetValue("");
+                    string clsid;
+                    using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Classes\" + progId + @"\CLSID"))
+                        clsid = (string)key.GetValue("");
                     using (RegistryKey server = Registry.CurrentUser.OpenSubKey(@"Software\Classes\CLSID\" + clsid + @"\InprocServer32"))
                     {
                         Assembly assembly = Assembly.LoadFrom(new Uri((string)server.GetValue("CodeBase")).LocalPath);

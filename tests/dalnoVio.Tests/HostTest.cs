@@ -92,9 +92,13 @@ namespace dalnoVio.Tests
             }
         }
 
+        /// <summary>
+        /// A setting as stored. The key is opened writable: Mono mixes up read-only keys that two
+        /// threads hold at once, and the add-in's worker thread holds read-only ones.
+        /// </summary>
         protected string Setting(string name)
         {
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(SettingsKey))
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(SettingsKey, true))
                 return key == null ? null : key.GetValue(name) as string;
         }
 
