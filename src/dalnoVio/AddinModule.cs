@@ -563,6 +563,11 @@ namespace dalnoVio
                                 Marshal.ReleaseComObject(item);
                             }
                         }
+                        catch (COMException exc)
+                        {
+                            // Outlook refused the mail or the attachment, so nothing was attached.
+                            MessageBox.Show("Das Dokument konnte leider nicht angehängt werden:\n" + exc.Message, "Datei anhängen", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
                         catch (Exception)
                         {
                         }
@@ -707,15 +712,16 @@ namespace dalnoVio
 
         private void btn_InsertImage_OnClick(object sender, IRibbonControl control, bool pressed)
         {
+            FileFinder Finder = new FileFinder();
+            string tmpLocalFile = null;
             try
             {
-                FileFinder Finder = new FileFinder();
                 DialogResult Result = Finder.insertFile();
                 if (Result == DialogResult.OK)
                 {
                     if (Finder.getDocumentURL() != "")
                     {
-                        string tmpLocalFile = SharedHelper.Instance.downloadFile(Finder.getDocumentURL());
+                        tmpLocalFile = SharedHelper.Instance.downloadFile(Finder.getDocumentURL());
 
                         if (tmpLocalFile != null)
                         {
@@ -770,10 +776,6 @@ namespace dalnoVio
                                     });
                                     break;
                             }
-
-                            // Deleted after insertion, because the picture has been embedded in
-                            // the document by then.
-                            File.Delete(tmpLocalFile);
                         }
                         else
                         {
@@ -781,10 +783,22 @@ namespace dalnoVio
                         }
                     }
                 }
-                Finder.Dispose();
+            }
+            catch (COMException exc)
+            {
+                // The host refused the picture, so nothing was inserted.
+                MessageBox.Show("Das Bild konnte leider nicht eingefügt werden:\n" + exc.Message, "Bild einfügen");
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                // Deleted after insertion, because the picture has been embedded in the document
+                // by then, and after a failed one as well.
+                if (tmpLocalFile != null)
+                    File.Delete(tmpLocalFile);
+                Finder.Dispose();
             }
         }
 
@@ -854,10 +868,18 @@ namespace dalnoVio
                                 OutlookUtils.GetAttachments(item, attachments => attachments.Add(tmpLocalFile));
                                 File.Delete(tmpLocalFile);
                             }
+                            else
+                            {
+                                MessageBox.Show("Das Dokument konnte leider nicht bereitgestellt werden!", "Datei anhängen", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            }
                         }
 
                         Marshal.ReleaseComObject(item);
                     }
+                }
+                catch (COMException exc)
+                {
+                    MessageBox.Show("Das Dokument konnte leider nicht angehängt werden:\n" + exc.Message, "Datei anhängen", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 catch (Exception)
                 {
@@ -948,7 +970,7 @@ namespace dalnoVio
                     bool isShown = (p.flags & 0x0080) > 0; // SWP_SHOWWINDOW
 
                     if (isHidden)
-                        this.DoWindowVisible(s.hWnd, true);
+                        this.DoWindowVisible(s.hWnd, false);
                     if (isShown)
                         this.DoWindowVisible(s.hWnd, true);
                     break;

@@ -89,7 +89,7 @@ namespace dalnoVio.CustomControls
             if (!string.IsNullOrEmpty(this.Text))
             {
                 if (checkAlignRight)
-                    imageRect = Rectangle.FromLTRB(this.Padding.Left - GetDPISize(1), this.Padding.Top, this.Width - this.Padding.Right - iconRect.Width, this.Height - this.Padding.Bottom);
+                    imageRect = Rectangle.FromLTRB(this.Padding.Left, this.Padding.Top, imageRect.Left - GetDPISize(1), this.Height - this.Padding.Bottom);
                 else
                     imageRect = Rectangle.FromLTRB(this.Padding.Left + iconRect.Width + GetDPISize(1), this.Padding.Top, this.Width - this.Padding.Right, this.Height - this.Padding.Bottom);
 
