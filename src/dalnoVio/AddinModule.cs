@@ -962,7 +962,7 @@ namespace dalnoVio
 
             switch (s.message)
             {
-                case 0x0046: // WM_WINDOWPOSCHANGING
+                case (int)Messages.WM_WINDOWPOSCHANGING:
                     // For WM_WINDOWPOSCHANGING the lParam inside CWPSTRUCT points to a WINDOWPOS,
                     // so a second unmarshal is needed to read the flags.
                     WinAPI.WINDOWPOS p = (WinAPI.WINDOWPOS)Marshal.PtrToStructure(s.lParam, typeof(WinAPI.WINDOWPOS));
@@ -974,7 +974,7 @@ namespace dalnoVio
                     if (isShown)
                         this.DoWindowVisible(s.hWnd, true);
                     break;
-                case 0x0018: // WM_SHOWWINDOW
+                case (int)Messages.WM_SHOWWINDOW:
                     // For WM_SHOWWINDOW a non-zero wParam means the window is being shown.
                     this.DoWindowVisible(s.hWnd, s.wParam != System.IntPtr.Zero);
                     break;
