@@ -373,7 +373,7 @@ namespace dalnoVio
                                     ExcelUtils.OpenWorkbook(this.ExcelApp, Finder.getDocumentURL(), null);
                                     // The workbook is opened a second time directly through
                                     // Workbooks.Open after ExcelUtils.OpenWorkbook.
-                                    Excel.Workbook book = this.ExcelApp.Workbooks.Open(Finder.getDocumentURL());
+                                    this.ExcelApp.Workbooks.Open(Finder.getDocumentURL());
                                     break;
                                 case ADXOfficeHostApp.ohaPowerPoint:
                                     PowerPointUtils.OpenPresentation(this.PowerPointApp, Finder.getDocumentURL(), null);
