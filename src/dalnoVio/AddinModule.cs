@@ -226,16 +226,16 @@ namespace dalnoVio
             if (this.getCurrentDocumentURL() != "")
             { // save as
 
-                string fileNameA = Path.GetFileName(getCurrentDocumentURL());
+                string fileName = Path.GetFileName(getCurrentDocumentURL());
                 // Unsaved documents may have a name without extension; the host's default is
                 // appended so the intranet dialog suggests a usable file name, e.g. "Document1"
                 // becomes "Document1.docx".
-                if (Path.GetExtension(fileNameA) == "")
+                if (Path.GetExtension(fileName) == "")
                 { // append default extension
-                    fileNameA = fileNameA + "." + getDefaultFileExtension();
+                    fileName = fileName + "." + getDefaultFileExtension();
                 }
 
-                DialogResult saveResult = Finder.saveFile(fileNameA, getCurrentDocumentURL());
+                DialogResult saveResult = Finder.saveFile(fileName, getCurrentDocumentURL());
                 if (saveResult == DialogResult.OK)
                 {
                     if (Finder.getDocumentURL() != "")
